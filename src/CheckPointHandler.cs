@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Only one child of "CheckPoints" is active at a time, in child order, starting with child 0.
+/// </summary>
+public class CheckPointHandler : MonoBehaviour {
+
+	GameObject  Checkpoint;
+	int counter;
+	// Use this for initialization
+	void Awake () {
+		Checkpoint = GameObject.Find ("CheckPoints");
+	}
+
+	
+	// Use this for initialization
+	void Start () {
+		counter = 0;
+		hideAllCheckPoint ();
+		Checkpoint.transform.GetChild (counter).gameObject.SetActive (true);
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void hideAllCheckPoint(){
+		for (int i = 0; i < Checkpoint.transform.childCount; i++) {
+			Checkpoint.transform.GetChild(i).gameObject.SetActive(false);
+		}
+	}
+
+	/// <summary>
+	/// Passing a checkpoint hides it and shows the next child. The counter stays in step with the
+	/// child index.
+	/// </summary>
+	void OnTriggerEnter(Collider other){
+		if (other.GetComponent <Collider> ().tag.Equals ("CheckPoint")) {
+			other.gameObject.SetActive(false);
+			counter++;
+			Checkpoint.transform.GetChild(counter).gameObject.SetActive(true);
+		}
+
+
+	}
+}
