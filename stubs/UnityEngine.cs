@@ -126,7 +126,7 @@ namespace UnityEngine {
 
 		public Vector3 eulerAngles {
 			get {
-				float Deg (float r) => (r * 180 / MathF.PI % 360 + 360) % 360;
+				float Deg (float r) => (MathF.Round (r * 180 / MathF.PI, 2) % 360 + 360) % 360;
 				return new Vector3 (Deg (MathF.Asin (Math.Clamp (2 * (w * x - y * z), -1, 1))),
 					Deg (MathF.Atan2 (2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
 					Deg (MathF.Atan2 (2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
@@ -261,7 +261,7 @@ namespace UnityEngine.SceneManagement {
 			}
 			for (bool again = true; again;) {
 				again = false;
-				foreach (var s in Scripts ().Where (s => !s.started)) {
+				foreach (var s in Scripts ().Where (s => !s.started && s.gameObject.activeInHierarchy)) {
 					s.started = again = true;
 					Call (s, "Start");
 				}
