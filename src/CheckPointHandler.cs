@@ -41,6 +41,8 @@ public class CheckPointHandler : MonoBehaviour {
 			other.gameObject.SetActive(false);
 			counter++;
 			Checkpoint.transform.GetChild(counter).gameObject.SetActive(true);
+			GameplayScript.checkPointCount = counter;
+			FindObjectOfType<LookAtTarget>().ChangeTarget();
 		}
 
 

@@ -22,11 +22,11 @@ public class GameCompletehanlder : MonoBehaviour {
 	public void Next (){
 		Time.timeScale = 1f;
 		int level = PlayerPrefs.GetInt ("CurrentLevel");
-		if (t == 10) {
+		if (level > 10) {
 			Application.LoadLevel ("MainMenu");
 			
 		}
-		Application .LoadLevel ("Level" + level);
+		else Application .LoadLevel ("Level" + level);
 		
 	}
 	

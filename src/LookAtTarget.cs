@@ -26,12 +26,12 @@ public class LookAtTarget : MonoBehaviour {
 		// Frozen physics rotation keeps the rigidbody from fighting this script's rotation.
 		if (GetComponent<Rigidbody>()) GetComponent<Rigidbody>().freezeRotation = true;
 
-		// The target is the "CoinParent" child indexed by the saved CheckPointCount, so that index
-		// must be below its child count.
-		target = GameObject.Find ("CoinParent").transform.GetChild (PlayerPrefs.GetInt ("CheckPointCount"));
+		// The target is the "CoinParent" child indexed by the checkpoints passed in this level, so
+		// that index must be below its child count.
+		target = GameObject.Find ("CoinParent").transform.GetChild (GameplayScript.checkPointCount);
 	}
 	public void ChangeTarget(){
 		
-		target = GameObject.Find ("CoinParent").transform.GetChild (PlayerPrefs.GetInt ("CheckPointCount"));
+		target = GameObject.Find ("CoinParent").transform.GetChild (GameplayScript.checkPointCount);
 	}
 }

@@ -12,8 +12,8 @@ public class MainMenuHandler : MonoBehaviour {
 
 	void Start(){
 		
-	// This sets cash to 500 every time this scene starts.
-	PlayerPrefs.SetInt ("UserCash" , 500);
+	// Cash starts at 500 for a player with none saved; saved cash stays.
+	PlayerPrefs.SetInt ("UserCash" , PlayerPrefs.GetInt ("UserCash" , 500));
 
 }
 
