@@ -39,8 +39,6 @@ public class PassengerEndPositionFinal : MonoBehaviour {
 		// The vehicle's Rigidbody is expected two levels above the collider that enters the
 		// trigger.
 		if (other.GetComponentInChildren <Collider> ().tag.Equals ("Player")) {
-			// Deactivating this object stops it from triggering a second time.
-			gameObject.SetActive(false);
 			other.transform.parent.parent.gameObject.GetComponent<Rigidbody>().isKinematic =true;
 			FindObjectOfType<GameplayScript>().HideGameButtons();
 			gamecomplete ();
@@ -63,6 +61,8 @@ public class PassengerEndPositionFinal : MonoBehaviour {
 	}
 	void showGameComplete(){
 		isGamecomplete = false;
+		// Deactivating this object once the spin is over stops it from triggering a second time.
+		gameObject.SetActive(false);
 		FindObjectOfType<GameplayScript>().ShowGameComplete();
 	}
 }
