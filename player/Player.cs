@@ -34,9 +34,9 @@ public class Player {
 		try {
 			switch (words[0]) {
 			case "click": Click (arg.Split (' ')); break;
-			case "open": (SceneManager.All.FirstOrDefault (o => o.name == arg) ?? throw new System.Exception ("no object " + arg)).SetActive (true); break;
+			case "open": (SceneManager.objects.FirstOrDefault (o => o.name == arg) ?? throw new System.Exception ("no object " + arg)).SetActive (true); break;
 			case "enter": Enter (arg); break;
-			case "rpm": foreach (var w in Active<WheelCollider> ()) w.rpm = float.Parse (arg, CultureInfo.InvariantCulture); break;
+			case "rpm": foreach (var w in SceneManager.Active<WheelCollider> ()) w.rpm = float.Parse (arg, CultureInfo.InvariantCulture); break;
 			case "wait": frames = (int)Math.Max (1, Math.Round (double.Parse (arg, CultureInfo.InvariantCulture) / FrameSeconds)); break;
 			case "show": Show (); break;
 			case "": break;
@@ -48,12 +48,9 @@ public class Player {
 		for (int i = 0; i < frames; i++) SceneManager.Frame (FrameSeconds);
 	}
 
-	static System.Collections.Generic.IEnumerable<T> Active<T> () =>
-		SceneManager.All.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
-
 	static void Click (string[] words) {
 		string[] names = words[0].Split ('.');
-		var script = Active<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().Name == names[0]) ?? throw new System.Exception ("no active script " + names[0]);
+		var script = SceneManager.Active<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().Name == names[0]) ?? throw new System.Exception ("no active script " + names[0]);
 		if (names.Length != 2 || script.GetType ().GetMethod (names[1]) == null) throw new System.Exception ("no public method " + words[0]);
 		SceneManager.Call (script, names[1], words.Skip (1).Select (w => (object)int.Parse (w)).ToArray ());
 	}
@@ -61,14 +58,14 @@ public class Player {
 	/// <summary>The bus drives into the named object: the trigger's scripts and the bus's Rigidbody's scripts each get OnTriggerEnter.</summary>
 	static void Enter (string name) {
 		var target = GameObject.Find (name) ?? throw new System.Exception ("no active object " + name);
-		var bus = Active<Rigidbody> ().FirstOrDefault () ?? throw new System.Exception ("no bus here");
+		var bus = SceneManager.Active<Rigidbody> ().FirstOrDefault () ?? throw new System.Exception ("no bus here");
 		SceneManager.Send (target, "OnTriggerEnter", bus.GetComponentInChildren<Collider> ());
 		SceneManager.Send (bus.gameObject, "OnTriggerEnter", target.GetComponent<Collider> ());
 	}
 
 	static void Show () {
 		Console.WriteLine ($"scene {Application.loadedLevelName}, time scale {Time.timeScale}");
-		foreach (var o in SceneManager.All.Where (o => o.activeInHierarchy)) {
+		foreach (var o in SceneManager.objects.Where (o => o.activeInHierarchy)) {
 			var text = o.GetComponent<Text> ();
 			var rotation = o.transform.rotation;
 			Console.WriteLine ("  " + PathOf (o.transform) + (text ? $" \"{text.text}\"" : "") + (Math.Abs (rotation.w) < 0.99999f ? " rotation " + rotation.eulerAngles : ""));

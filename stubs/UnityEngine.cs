@@ -12,15 +12,13 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 		public static implicit operator bool (Object o) => o is not null;
-		public override string ToString () => name;
 
 		public static Object Instantiate (Object original) {
 			if (original is not GameObject go) throw new ArgumentException ("The Object you want to instantiate is null.");
 			return new GameObject (go.name + "(Clone)");
 		}
 
-		public static T FindObjectOfType<T> () where T : Object =>
-			SceneManager.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<T> ().FirstOrDefault ();
+		public static T FindObjectOfType<T> () where T : Object => SceneManager.Active<T> ().FirstOrDefault ();
 	}
 
 	public class GameObject : Object {
@@ -233,8 +231,6 @@ namespace UnityEngine.SceneManagement {
 		internal static bool building;
 		public static bool quit;
 
-		public static IEnumerable<GameObject> All => objects;
-
 		/// <summary>A new run of the host: no scene, no pending load, time running.</summary>
 		public static void Reset (params (string, Action)[] buildOrder) {
 			scenes.Clear ();
@@ -261,22 +257,23 @@ namespace UnityEngine.SceneManagement {
 			}
 			for (bool again = true; again;) {
 				again = false;
-				foreach (var s in Scripts ().Where (s => !s.started && s.gameObject.activeInHierarchy)) {
+				foreach (var s in Active<MonoBehaviour> ().Where (s => !s.started && s.gameObject.activeInHierarchy)) {
 					s.started = again = true;
 					Call (s, "Start");
 				}
 			}
 			Time.deltaTime = seconds * Time.timeScale;
 			time += Time.deltaTime;
-			foreach (var s in Scripts ()) Call (s, "Update");
+			foreach (var s in Active<MonoBehaviour> ()) Call (s, "Update");
 			foreach (var i in invokes.Where (i => i.due <= time + 1e-6).OrderBy (i => i.due).ToList ()) {
 				invokes.Remove (i);
 				Call (i.script, i.method);
 			}
-			foreach (var s in Scripts ()) Call (s, "LateUpdate");
+			foreach (var s in Active<MonoBehaviour> ()) Call (s, "LateUpdate");
 		}
 
-		static List<MonoBehaviour> Scripts () => objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+		/// <summary>The components of type T on the objects active in the hierarchy.</summary>
+		public static List<T> Active<T> () => objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
 
 		/// <summary>Awake, once, for the scripts of an object that has become active, and of its children.</summary>
 		internal static void Wake (GameObject go) {
