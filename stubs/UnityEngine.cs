@@ -181,8 +181,11 @@ namespace UnityEngine {
 		public static int loadedLevel => SceneManager.loaded;
 		public static string loadedLevelName => SceneManager.loaded < 0 ? "" : SceneManager.scenes[SceneManager.loaded].name;
 		public static void LoadLevel (int index) => SceneManager.pending = index;
-		public static void LoadLevel (string name) =>
-			LoadLevel (SceneManager.scenes.FindIndex (s => string.Equals (s.name, name, StringComparison.OrdinalIgnoreCase)));
+		public static void LoadLevel (string name) {
+			int index = SceneManager.scenes.FindIndex (s => string.Equals (s.name, name, StringComparison.OrdinalIgnoreCase));
+			if (index < 0) Debug.Log ($"Scene '{name}' is not in the build, so it cannot be loaded");
+			else LoadLevel (index);
+		}
 		public static void OpenURL (string url) => Debug.Log ("Opening address " + url);
 		public static void Quit () { Debug.Log ("Quitting"); SceneManager.quit = true; }
 	}

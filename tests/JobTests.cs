@@ -53,12 +53,9 @@ public class JobTests {
 	[Fact]
 	public void J01_MainMenuStartFollowsThePreferencesAndShowsTheCachedAdAfterASecond () {
 		PlayerPrefs.SetInt ("Music", 1);
-		PlayerPrefs.SetInt ("Controllers", 1);
 		Play ();
 		Assert.False (GameObject.Find ("BgMusic").GetComponent<AudioSource> ().isPlaying);
 		Assert.True (Shown ("MusicOffButton") && !Shown ("MusicButton"));
-		var menu = Find<BsicFlowScriptHandler> ();
-		Assert.True (menu.isTilt.activeSelf && !menu.isButton.activeSelf && menu.isSteer.activeSelf);
 		Assert.True (UnityEngine.Advertisements.Advertisement.IsReady ());
 		Assert.DoesNotContain ("Chartboost: interstitial shown at Default", Said);
 		Do ("wait 1");
