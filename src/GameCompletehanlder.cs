@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class GameCompletehanlder : MonoBehaviour {
-	int t;
 	public Text userCashText;
 	void Start () {
 		
