@@ -14,7 +14,7 @@ namespace UnityEngine {
 		public static implicit operator bool (Object o) => o is not null;
 
 		public static Object Instantiate (Object original) {
-			if (original is not GameObject go) throw new ArgumentException ("The Object you want to instantiate is null.");
+			if (original is not GameObject go) throw new ArgumentException ("Instantiate was given no GameObject to copy");
 			return new GameObject (go.name + "(Clone)");
 		}
 
