@@ -18,8 +18,8 @@ public class Player {
 
 	/// <summary>A new run: the scenes in build order, no ad service started yet, MainMenu open.</summary>
 	public Player () {
-		SceneManager.Reset (("MainMenu", MainMenu), ("Bus Selection", BusSelection), ("LevelSelection", LevelSelection));
-		for (int n = 1; n <= 10; n++) SceneManager.scenes.Add (("Level" + n, Level));
+		SceneManager.Reset (("MainMenu", WithMusic (MainMenu)), ("Bus Selection", WithMusic (BusSelection)), ("LevelSelection", WithMusic (LevelSelection)));
+		for (int n = 1; n <= 10; n++) SceneManager.scenes.Add (("Level" + n, WithMusic (Level)));
 		UnityEngine.Advertisements.Advertisement.initialized = false;
 		ChartboostSDK.Chartboost.cached.Clear ();
 		Application.LoadLevel ("MainMenu");
@@ -88,8 +88,13 @@ public class Player {
 		return label;
 	}
 
-	static void MainMenu () {
+	/// <summary>Every scene has a "BgMusic" object with an AudioSource.</summary>
+	static System.Action WithMusic (System.Action build) => () => {
 		Obj ("BgMusic").AddComponent<AudioSource> ();
+		build ();
+	};
+
+	static void MainMenu () {
 		var menu = Obj ("MainMenu");
 		menu.AddComponent<MainMenuHandler> ();
 		var flow = menu.AddComponent<BsicFlowScriptHandler> ();
@@ -105,7 +110,6 @@ public class Player {
 	}
 
 	static void BusSelection () {
-		Obj ("BgMusic").AddComponent<AudioSource> ();
 		var shop = Obj ("BusSelection").AddComponent<BusSelectionHandler> ();
 		var buses = Enumerable.Range (1, 5).Select (n => Obj ("Bus" + n, active: n == 1)).ToArray ();
 		(shop.bus1, shop.bus2, shop.bus3, shop.bus4, shop.bus5) = (buses[0], buses[1], buses[2], buses[3], buses[4]);
@@ -122,14 +126,12 @@ public class Player {
 	}
 
 	static void LevelSelection () {
-		Obj ("BgMusic").AddComponent<AudioSource> ();
 		Obj ("LevelSelection").AddComponent<LevelHandlerScript> ().locks = Enumerable.Range (1, 10).Select (n => Obj ("Lock" + n)).ToArray ();
 		Obj ("Loading").AddComponent<Image> ().enabled = false;
 	}
 
 	/// <summary>Level1 to Level10 share this layout. The bus comes before the checkpoints, so the end point, hidden by CheckPointHandler's Start, starts when it is shown.</summary>
 	static void Level () {
-		Obj ("BgMusic").AddComponent<AudioSource> ();
 		var bus = Obj ("Bus");
 		bus.AddComponent<Rigidbody> ();
 		bus.AddComponent<GameOverByhurdle> ();
@@ -146,7 +148,6 @@ public class Player {
 		game.rightButton = Obj ("RightButton", ui);
 		game.Steer = Obj ("Steer", ui);
 		game.GameButtons = new[] { Obj ("PauseButton", ui), game.leftbutton, game.rightButton, game.Steer };
-		game.LevelTime = 120;
 		game.objectiveDailogue = Obj ("ObjectiveDialog", ui);
 		Label ("ObjectiveText", game.objectiveDailogue, "Drive through every checkpoint to the end point");
 		game.GameCompleteDialog = Obj ("GameCompleteDialog", ui, false);

@@ -256,7 +256,7 @@ namespace UnityEngine.SceneManagement {
 				building = true;
 				scenes[next].build ();
 				building = false;
-				foreach (var o in objects.ToList ()) Wake (o);
+				foreach (var root in objects.Where (o => o.transform.parent == null).ToList ()) Wake (root);
 			}
 			for (bool again = true; again;) {
 				again = false;

@@ -31,6 +31,7 @@ public class JobTests {
 	static bool Shown (string name) => GameObject.Find (name);
 	static string TextOf (string name) => GameObject.Find (name).GetComponent<Text> ().text;
 	static string Scene => Application.loadedLevelName;
+	static bool MusicPlaying => GameObject.Find ("BgMusic").GetComponent<AudioSource> ().isPlaying;
 	static T Find<T> () where T : Object => Object.FindObjectOfType<T> ();
 
 	void ToShop () => Play ("click BsicFlowScriptHandler.playButtonClicked");
@@ -54,7 +55,7 @@ public class JobTests {
 	public void J01_MainMenuStartFollowsThePreferencesAndShowsTheCachedAdAfterASecond () {
 		PlayerPrefs.SetInt ("Music", 1);
 		Play ();
-		Assert.False (GameObject.Find ("BgMusic").GetComponent<AudioSource> ().isPlaying);
+		Assert.False (MusicPlaying);
 		Assert.True (Shown ("MusicOffButton") && !Shown ("MusicButton"));
 		Assert.True (UnityEngine.Advertisements.Advertisement.IsReady ());
 		Assert.DoesNotContain ("Chartboost: interstitial shown at Default", Said);
@@ -104,12 +105,11 @@ public class JobTests {
 	[Fact]
 	public void J03_MusicOffStopsAndOnPlaysWithAnInterstitial () {
 		Play ("click BsicFlowScriptHandler.musicPlayButtonClicked");
-		var music = GameObject.Find ("BgMusic").GetComponent<AudioSource> ();
-		Assert.False (music.isPlaying);
+		Assert.False (MusicPlaying);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Music"));
 		Assert.True (Shown ("MusicOffButton"));
 		Do ("click BsicFlowScriptHandler.musicOffButtonClicked");
-		Assert.True (music.isPlaying && Shown ("MusicButton"));
+		Assert.True (MusicPlaying && Shown ("MusicButton"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("Music"));
 		Assert.Contains ("AdMob: interstitial shown", Said);
 	}
@@ -154,7 +154,7 @@ public class JobTests {
 	public void J07_BusShopStartLoadsTheEnvironmentAndShowsCashAndVideo () {
 		Play ("click MainMenuHandler.playButtonClicked");
 		Assert.True (Shown ("raceTrackLakeLevel(Clone)") && Shown ("VideoButton"));
-		Assert.True (GameObject.Find ("BgMusic").GetComponent<AudioSource> ().isPlaying);
+		Assert.True (MusicPlaying);
 		Assert.Equal ("500 ", TextOf ("UserCash"));
 		Assert.Equal (1f, Time.timeScale);
 	}
@@ -251,7 +251,7 @@ public class JobTests {
 		ToShop ();
 		Do ("click BusSelectionHandler.SelectButtonClicked");
 		Assert.Equal (new[] { 4, 5, 6, 7, 8, 9, 10 }, Enumerable.Range (1, 10).Where (n => Shown ("Lock" + n)));
-		Assert.True (GameObject.Find ("BgMusic").GetComponent<AudioSource> ().isPlaying);
+		Assert.True (MusicPlaying);
 	}
 
 	[Theory]
