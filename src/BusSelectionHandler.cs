@@ -166,7 +166,7 @@ if (Advertisement.IsReady ()) {
 	/// least 0.
 	/// </summary>
 	public void buyButtonClicked(){
-		int usercash = PlayerPrefs.GetInt ("UserCash");
+		int usercash = PlayerPrefs.GetInt ("UserCash", 500);
 		if( usercash >= busPrices[counter -2 ]){
 			buyDialogue.SetActive(true);
 			hideLockedButtons();
@@ -206,7 +206,7 @@ if (Advertisement.IsReady ()) {
 		rightButton.SetActive(true);
 		PlayerPrefs.SetInt ("Bus" + counter + "Status" , 1);
 		print ("BUs" + counter + "unlocked");
-		int usercash = PlayerPrefs.GetInt("UserCash");
+		int usercash = PlayerPrefs.GetInt("UserCash", 500);
 		usercash = usercash - busPrices[counter-2];
 		PlayerPrefs.SetInt ("UserCash" , usercash);
 		userCashText.text = usercash + " ";
@@ -230,7 +230,7 @@ if (Advertisement.IsReady ()) {
 	public void ShowAd() {
 			if (Advertisement.IsReady ()) {
 			Advertisement.Show ();
-			int usercash = PlayerPrefs.GetInt ("UserCash");
+			int usercash = PlayerPrefs.GetInt ("UserCash", 500);
 				usercash = usercash + 2000;
 				PlayerPrefs.SetInt ("UserCash", usercash);
 				userCashText.text = usercash + " ";

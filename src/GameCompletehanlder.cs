@@ -39,7 +39,7 @@ public class GameCompletehanlder : MonoBehaviour {
 	/// </summary>
 	void GetLevelWinPrice(int cashPrice){
 			userCashText.text = string.Empty + cashPrice;
-			int userCash = PlayerPrefs.GetInt ("UserCash");
+			int userCash = PlayerPrefs.GetInt ("UserCash", 500);
 			userCash = userCash + cashPrice;
 			PlayerPrefs.SetInt ("UserCash" , userCash);
 		
