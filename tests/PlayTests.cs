@@ -8,12 +8,12 @@ using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>Each test plays the jobs of ../shared/JOBS.md through the player's scenes, starting from a player with nothing saved.</summary>
-public class JobTests {
+/// <summary>Each test plays the game through the player's scenes, starting from a player with nothing saved.</summary>
+public class PlayTests {
 	readonly StringWriter output = new StringWriter ();
 	Player player;
 
-	public JobTests () {
+	public PlayTests () {
 		Console.SetOut (output);
 		PlayerPrefs.DeleteAll ();
 	}
@@ -52,7 +52,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J01_MainMenuStartFollowsThePreferencesAndShowsTheCachedAdAfterASecond () {
+	public void MainMenuStartFollowsThePreferencesAndShowsTheCachedAdAfterASecond () {
 		PlayerPrefs.SetInt ("Music", 1);
 		Play ();
 		Assert.False (MusicPlaying);
@@ -75,7 +75,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J02_SettingsSaveTheControllerAndHideItsButton () {
+	public void SettingsSaveTheControllerAndHideItsButton () {
 		Play ("click BsicFlowScriptHandler.settingButtonClicked", "click BsicFlowScriptHandler.tiltOptionCLicked");
 		Assert.True (!Shown ("TiltOption") && Shown ("ButtonOption") && Shown ("SteerOption"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("Controllers"));
@@ -103,7 +103,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J03_MusicOffStopsAndOnPlaysWithAnInterstitial () {
+	public void MusicOffStopsAndOnPlaysWithAnInterstitial () {
 		Play ("click BsicFlowScriptHandler.musicPlayButtonClicked");
 		Assert.False (MusicPlaying);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Music"));
@@ -115,7 +115,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J04_RateDialogButtonsOpenTheStoreOrHideIt () {
+	public void RateDialogButtonsOpenTheStoreOrHideIt () {
 		Play ();
 		Play ("click BsicFlowScriptHandler.RateUsButtonClicked", "click BsicFlowScriptHandler.MoreAppsClicked");
 		Assert.Contains ("Opening address https://play.google.com/store/apps/details?id=", Said);
@@ -125,7 +125,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J05_ExitDialogNoHidesItAndYesQuits () {
+	public void ExitDialogNoHidesItAndYesQuits () {
 		Play ("open ExitDialogue", "click BsicFlowScriptHandler.NoButtoonClicked");
 		Assert.False (Shown ("ExitDialogue"));
 		Do ("open ExitDialogue", "click BsicFlowScriptHandler.YesButtonClicked");
@@ -133,7 +133,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J06_PlayOpensTheBusShopAndANewPlayerHas500 () {
+	public void PlayOpensTheBusShopAndANewPlayerHas500 () {
 		Play ();
 		Assert.Equal (500, PlayerPrefs.GetInt ("UserCash"));
 		Do ("click BsicFlowScriptHandler.playButtonClicked");
@@ -151,7 +151,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J07_BusShopStartLoadsTheEnvironmentAndShowsCashAndVideo () {
+	public void BusShopStartLoadsTheEnvironmentAndShowsCashAndVideo () {
 		Play ("click MainMenuHandler.playButtonClicked");
 		Assert.True (Shown ("raceTrackLakeLevel(Clone)") && Shown ("VideoButton"));
 		Assert.True (MusicPlaying);
@@ -160,7 +160,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J08_BrowsingShowsEachBusWithItsPriceOrOwned () {
+	public void BrowsingShowsEachBusWithItsPriceOrOwned () {
 		ToShop ();
 		Do ("click BusSelectionHandler.rightButtonClicked");
 		Assert.True (Shown ("Bus2") && !Shown ("Bus1") && Shown ("BuyButton") && !Shown ("SelectButton"));
@@ -183,7 +183,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_BuyingWithEnoughCashOwnsTheBusAndTakesItsPrice () {
+	public void BuyingWithEnoughCashOwnsTheBusAndTakesItsPrice () {
 		PlayerPrefs.SetInt ("UserCash", 1500);
 		ToShop ();
 		Do ("click BusSelectionHandler.rightButtonClicked", "click BusSelectionHandler.buyButtonClicked");
@@ -211,7 +211,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_SelectTakesAnOwnedBusToLevelSelectionAndALockedOneToBuy () {
+	public void SelectTakesAnOwnedBusToLevelSelectionAndALockedOneToBuy () {
 		ToShop ();
 		Do ("click BusSelectionHandler.rightButtonClicked", "click BusSelectionHandler.SelectButtonClicked");
 		Assert.True (Shown ("NotEnoughCashDialog"));
@@ -222,7 +222,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_VideoRewardAdds2000 () {
+	public void VideoRewardAdds2000 () {
 		ToShop ();
 		Do ("click BusSelectionHandler.ShowAd");
 		Assert.Contains ("Unity Ads: video shown", Said);
@@ -231,7 +231,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_UnlockAllOwnsEveryBus () {
+	public void UnlockAllOwnsEveryBus () {
 		ToShop ();
 		Do ("click BusSelectionHandler.unlockall", "click BusSelectionHandler.leftButtonClicked", "click BusSelectionHandler.SelectButtonClicked");
 		Assert.All (Enumerable.Range (1, 5), n => Assert.Equal (1, PlayerPrefs.GetInt ("Bus" + n + "Status")));
@@ -239,14 +239,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_BackReturnsToTheMainMenu () {
+	public void BackReturnsToTheMainMenu () {
 		ToShop ();
 		Do ("click BusSelectionHandler.BackButtoClicked");
 		Assert.Equal ("MainMenu", Scene);
 	}
 
 	[Fact]
-	public void J14_LevelSelectionUnlocksTheFirstTotalLevels () {
+	public void LevelSelectionUnlocksTheFirstTotalLevels () {
 		PlayerPrefs.SetInt ("totalLevels", 3);
 		ToShop ();
 		Do ("click BusSelectionHandler.SelectButtonClicked");
@@ -265,7 +265,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_LevelButtonShowsLoadingAndOpensItsLevel () {
+	public void LevelButtonShowsLoadingAndOpensItsLevel () {
 		ToShop ();
 		Do ("click BusSelectionHandler.SelectButtonClicked");
 		var loading = GameObject.Find ("Loading").GetComponent<Image> ();
@@ -278,7 +278,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_LevelWaitsBehindTheObjectiveDialog () {
+	public void LevelWaitsBehindTheObjectiveDialog () {
 		ToLevel ();
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (Shown ("ObjectiveDialog") && !Shown ("PauseButton") && !Shown ("Steer"));
@@ -288,7 +288,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_CheckpointsShowOneAtATimeAndTheArrowFollowsTheirCoins () {
+	public void CheckpointsShowOneAtATimeAndTheArrowFollowsTheirCoins () {
 		Drive ();
 		Do ("enter CheckPoint2");
 		Assert.True (Shown ("CheckPoint1") && !Shown ("CheckPoint2"));
@@ -312,14 +312,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_WheelsTurnByTheirRpm () {
+	public void WheelsTurnByTheirRpm () {
 		Drive ();
 		Do ("rpm 20", "wait 0.5");
 		Assert.All (Enumerable.Range (1, 4), n => Assert.Equal (20 / 60f * 360 * 0.52f, GameObject.Find ("Wheel" + n).transform.rotation.eulerAngles.x, 1));
 	}
 
 	[Fact]
-	public void J19_HurdleCrashSpinsThenFailsWithAnAd () {
+	public void HurdleCrashSpinsThenFailsWithAnAd () {
 		Drive ();
 		Do ("enter Hurdle", "wait 2");
 		var camera = Find<EVP.VehicleCameraController> ();
@@ -341,7 +341,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J20_FinishSpinsThenCompletesWithTheReward () {
+	public void FinishSpinsThenCompletesWithTheReward () {
 		Drive ();
 		Do ("enter CheckPoint1", "enter CheckPoint2", "enter CheckPoint3", "wait 1", "enter EndPoint", "wait 2");
 		Assert.True (Find<Rigidbody> ().isKinematic && !Shown ("PauseButton") && !Shown ("GameCompleteDialog"));
@@ -370,7 +370,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J21_PauseStopsTimeAndResumeRestartOrHomeLeaveIt () {
+	public void PauseStopsTimeAndResumeRestartOrHomeLeaveIt () {
 		Drive ();
 		Do ("click PauseMenuScript.pauseButtonClicked");
 		Assert.Equal (0f, Time.timeScale);
