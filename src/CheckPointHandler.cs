@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class CheckPointHandler : MonoBehaviour {
 
-	GameObject  Checkpoint;
+	GameObject  checkPoints;
 	int counter;
 	// Use this for initialization
 	void Awake () {
-		Checkpoint = GameObject.Find ("CheckPoints");
+		checkPoints = GameObject.Find ("CheckPoints");
 	}
 
 	
@@ -17,7 +17,7 @@ public class CheckPointHandler : MonoBehaviour {
 	void Start () {
 		counter = 0;
 		hideAllCheckPoint ();
-		Checkpoint.transform.GetChild (counter).gameObject.SetActive (true);
+		checkPoints.transform.GetChild (counter).gameObject.SetActive (true);
 
 
 	}
@@ -27,8 +27,8 @@ public class CheckPointHandler : MonoBehaviour {
 	
 	}
 	void hideAllCheckPoint(){
-		for (int i = 0; i < Checkpoint.transform.childCount; i++) {
-			Checkpoint.transform.GetChild(i).gameObject.SetActive(false);
+		for (int i = 0; i < checkPoints.transform.childCount; i++) {
+			checkPoints.transform.GetChild(i).gameObject.SetActive(false);
 		}
 	}
 
@@ -40,7 +40,7 @@ public class CheckPointHandler : MonoBehaviour {
 		if (other.GetComponent <Collider> ().tag.Equals ("CheckPoint")) {
 			other.gameObject.SetActive(false);
 			counter++;
-			Checkpoint.transform.GetChild(counter).gameObject.SetActive(true);
+			checkPoints.transform.GetChild(counter).gameObject.SetActive(true);
 			GameplayScript.checkPointCount = counter;
 			FindObjectOfType<LookAtTarget>().ChangeTarget();
 		}
